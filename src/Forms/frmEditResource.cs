@@ -3,7 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using DEPOT.Classes;
-using DEPOT.Classes.EnumTypes;
+using static DEPOT.Classes.EnumTypes;
 using UsefulTools.PathTools;
 
 namespace DEPOT.Forms
