@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using DEPOT.Classes;
-using DEPOT.Classes.EnumTypes;
+using static DEPOT.Classes.EnumTypes;
 using UsefulTools.PathTools;
 
 namespace DEPOT.Forms {
