@@ -824,7 +824,7 @@ namespace DEPOT.Forms
 			if (treeRes.SelectedNode.Tag.ToString() == "root")
 			{
 				frmNewProject editProject = new frmNewProject(myProject.Name);
-				editProject.Name = "Edit Project Name";
+				editProject.Text = "Edit Project Name";
 				editProject.ShowDialog(this);
 				myProject.Name = editProject.ProjectName;
 				myProject.Game = editProject.GameType;
