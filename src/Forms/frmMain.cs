@@ -440,7 +440,10 @@ namespace DEPOT.Forms
 			if (MessageBox.Show("Are you sure you want to delete this resource?" +
 				"\nThis cannot be undone!", "DEPOT", MessageBoxButtons.YesNo,
 				MessageBoxIcon.Question) == DialogResult.Yes)
+			{
 				doDeleteResource(Convert.ToInt32(treeRes.SelectedNode.Tag));
+				treeRes.SelectedNode = treeRes.Nodes[0];
+			}
 		}
 
 		private void menuItem19_Click(object sender, System.EventArgs e)
