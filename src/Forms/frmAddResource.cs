@@ -435,6 +435,7 @@ namespace DEPOT.Forms {
                     Application.Exit();
                     break;
             }
+            this.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.Close();
         }
 

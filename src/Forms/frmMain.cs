@@ -972,7 +972,8 @@ namespace DEPOT.Forms
 		private void doAddResource(string resTitle)
 		{
 			frmAddResource adder = new frmAddResource(resTitle);
-			adder.ShowDialog(this);
+			if (adder.ShowDialog(this) != DialogResult.OK)
+				return;
 			myProject.addResource(adder.NewResource);
 
 			if (myProject.at(myProject.ResourceCount -1).Type ==
