@@ -110,10 +110,7 @@ namespace DEPOT.Forms
 				MessageBox.Show("Cannot save the user preferences!" + "\n" +
 					"Error was: " + err.Message, "DEPOT", MessageBoxButtons.OK,
 					MessageBoxIcon.Error);
-				Application.Exit();
 			}
-
-			Application.Exit();
 		}
 		/// <summary>
 		/// Clean up any resources being used.
