@@ -8,12 +8,14 @@ namespace UsefulTools.PathTools
 	/// </summary>
 	public class PathTool
 	{
+		private static char[] mySeparators = new char[] {'\\', '/'};
+
 		/// <summary>
 		/// The text before the last separator, or an empty string when there is none.
 		/// </summary>
 		public static string GetPathFromString(string pathAndFilename)
 		{
-			int lastSeparator = pathAndFilename.LastIndexOfAny(new char[] {'\\', '/'});
+			int lastSeparator = pathAndFilename.LastIndexOfAny(mySeparators);
 			if (lastSeparator < 0)
 				return "";
 			return pathAndFilename.Substring(0, lastSeparator);
@@ -24,7 +26,7 @@ namespace UsefulTools.PathTools
 		/// </summary>
 		public static string GetFilenameFromString(string pathAndFilename)
 		{
-			int lastSeparator = pathAndFilename.LastIndexOfAny(new char[] {'\\', '/'});
+			int lastSeparator = pathAndFilename.LastIndexOfAny(mySeparators);
 			return pathAndFilename.Substring(lastSeparator + 1);
 		}
 	}
