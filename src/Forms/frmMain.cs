@@ -68,9 +68,10 @@ namespace DEPOT.Forms
 
 		private void frmMain_Load(System.Object sender, System.EventArgs e)
 		{
+			FileStream passedFile = null;
 			try
 			{
-				FileStream passedFile = new FileStream(Application.StartupPath +
+				passedFile = new FileStream(Application.StartupPath +
 					@"\depot.rc", FileMode.OpenOrCreate);
 				if (passedFile.Length != 0)
 				{
@@ -83,11 +84,14 @@ namespace DEPOT.Forms
 				}
 				passedFile.Close();
 			}
-			catch (System.IO.FileNotFoundException err)
+			catch (Exception err)
 			{
+				if (passedFile != null)
+					passedFile.Close();
 				MessageBox.Show("Cannot open the user preferences!" + "\n" +
 					"Error was:" + err.Message, Application.ProductName,
 					MessageBoxButtons.OK, MessageBoxIcon.Error);
+				refreshTree();
 				return;
 			}
 
@@ -105,7 +109,7 @@ namespace DEPOT.Forms
 				binFormat.Serialize(passedFile, launchPrefs);
 				passedFile.Close();
 			}
-			catch (System.IO.FileNotFoundException err)
+			catch (Exception err)
 			{
 				MessageBox.Show("Cannot save the user preferences!" + "\n" +
 					"Error was: " + err.Message, "DEPOT", MessageBoxButtons.OK,
