@@ -511,7 +511,7 @@ namespace DEPOT.Forms
 					{
 						saveFile = new FileStream(fileDialog.FileName, FileMode.OpenOrCreate);
 					}
-					catch (System.IO.FileNotFoundException err)
+					catch (Exception err)
 					{
 						MessageBox.Show("File cannot be saved!" + "\n" +
 							"Error was: " + err.Message, Application.ProductName,
@@ -530,7 +530,17 @@ namespace DEPOT.Forms
 			}
 			else
 			{
-				saveFile = new FileStream(saveFilename, FileMode.OpenOrCreate);
+				try
+				{
+					saveFile = new FileStream(saveFilename, FileMode.OpenOrCreate);
+				}
+				catch (Exception err)
+				{
+					MessageBox.Show("File cannot be saved!" + "\n" +
+						"Error was: " + err.Message, Application.ProductName,
+						MessageBoxButtons.OK, MessageBoxIcon.Error);
+					return;
+				}
 			}
 
 			BinaryFormatter binFormat = new BinaryFormatter();
