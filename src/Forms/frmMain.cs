@@ -567,21 +567,33 @@ namespace DEPOT.Forms
 			{
 				try
 				{
-					loadFile = new FileStream(fileDialog.FileName, FileMode.Open);
+					loadFile = new FileStream(fileDialog.FileName, FileMode.Open, FileAccess.Read);
 				}
-				catch (System.IO.FileNotFoundException err)
+				catch (Exception err)
 				{
 					MessageBox.Show("File cannot be opened!" + "\n" + "Error was:" +
 						err.Message, Application.ProductName,
 						MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return;
 				}
-				saveFilename = fileDialog.FileName;
-				previouslySaved = false;
 
 				BinaryFormatter binFormat = new BinaryFormatter();
-				myProject = (DepotProject)binFormat.Deserialize(loadFile);
+				binFormat.Binder = new ProjectBinder();
+				try
+				{
+					myProject = (DepotProject)binFormat.Deserialize(loadFile);
+				}
+				catch (Exception err)
+				{
+					loadFile.Close();
+					MessageBox.Show("File cannot be opened!" + "\n" + "Error was:" +
+						err.Message, Application.ProductName,
+						MessageBoxButtons.OK, MessageBoxIcon.Error);
+					return;
+				}
 				loadFile.Close();
+				saveFilename = fileDialog.FileName;
+				previouslySaved = true;
 				refreshTree();
 				treeRes.SelectedNode = treeRes.Nodes[0];
 			}
