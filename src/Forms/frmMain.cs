@@ -423,6 +423,7 @@ namespace DEPOT.Forms
 				frmNewProject newProject = new frmNewProject();
 				newProject.ShowDialog();
 				myProject = new DepotProject();
+				previouslySaved = false;
 				myProject.Name = newProject.ProjectName;
 				myProject.Game = newProject.GameType;
 				refreshTree();
