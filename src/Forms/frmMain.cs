@@ -991,6 +991,7 @@ namespace DEPOT.Forms
 					}
 					break;
 			}
+			launcher.Dispose();
 		}
 
 		private void doAddResource(string resTitle)
