@@ -391,6 +391,7 @@ namespace DEPOT.Forms
 				else
 					myResource.GoesInPK3 = false;
 				//END
+				this.DialogResult = System.Windows.Forms.DialogResult.OK;
 				this.Close();
 			}
 		}
