@@ -224,7 +224,7 @@ namespace DEPOT.Tests
 		}
 
 		[Fact]
-		public void SavedProjectOpensAgain()
+		public void SavedProjectOpensAgainAndSaveWritesTheOpenedFile()
 		{
 			string saved = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".dpf");
 			AddResource(Levels, @"C:\mods\map01.wad", "MAP01");
@@ -235,11 +235,86 @@ namespace DEPOT.Tests
 
 			myDriver.Expect<Form>(delegate(Form dialog) { chooseFile(dialog, saved); });
 			Press("menuItem11");
-			File.Delete(saved);
 
 			Assert.Equal(1, Project.ResourceCount);
 			Assert.Equal("MAP01", Group(Levels).Nodes[0].Text);
 			Assert.Equal(@"C:\mods\map01.wad", Project.at(0).FullPath);
+
+			AddResource(Levels, @"C:\mods\map03.wad", "MAP03");
+			Press("menuItem7");
+			myDriver.Expect<Form>(delegate(Form dialog) { chooseFile(dialog, saved); });
+			Press("menuItem11");
+			File.Delete(saved);
+
+			Assert.Equal("MAP03", Project.at(1).Name);
+		}
+
+		[Fact]
+		public void SaveAfterANewProjectAsksForAFile()
+		{
+			string saved = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".dpf");
+			myDriver.Expect<Form>(delegate(Form dialog) { chooseFile(dialog, saved); });
+			Press("menuItem8");
+			List<string> messages = new List<string>();
+			myDriver.ExpectMessage(DialogResult.Yes, messages);
+			myDriver.Expect<frmNewProject>(delegate(frmNewProject project)
+			{
+				DialogDriver.Field<TextBox>(project, "txtProjName").Text = "Hell Keep";
+				DialogDriver.Field<ComboBox>(project, "cmbGame").SelectedItem = "Hexen";
+				DialogDriver.Click(project, "cmdOk");
+			});
+			Press("menuItem6");
+
+			string title = null;
+			myDriver.Expect<Form>(delegate(Form dialog)
+			{
+				title = dialog.Text;
+				DialogDriver.Find<Button>(dialog, delegate(Button button)
+				{
+					return button.Text == "Cancel";
+				}).PerformClick();
+			});
+			myDriver.ExpectMessage(DialogResult.OK, messages);
+			Press("menuItem7");
+			File.Delete(saved);
+
+			Assert.Equal("Save a DEPOT project file as...", title);
+			Assert.Equal("File NOT saved.", messages[1]);
+		}
+
+		[Fact]
+		public void FileErrorsAreShownAndNeitherTheProjectNorItsFileIsLost()
+		{
+			string saved = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".dpf");
+			string notes = Path.GetTempFileName();
+			File.WriteAllText(notes, "Map ideas");
+			AddResource(Levels, @"C:\mods\map01.wad", "MAP01");
+			myDriver.Expect<Form>(delegate(Form dialog) { chooseFile(dialog, saved); });
+			Press("menuItem8");
+			List<string> messages = new List<string>();
+			using (new FileStream(saved, FileMode.Open, FileAccess.Read, FileShare.Read))
+			{
+				myDriver.ExpectMessage(DialogResult.OK, messages);
+				Press("menuItem7");
+				myDriver.Expect<Form>(delegate(Form dialog) { chooseFile(dialog, saved); });
+				myDriver.ExpectMessage(DialogResult.OK, messages);
+				myDriver.ExpectMessage(DialogResult.OK, messages);
+				Press("menuItem8");
+			}
+
+			myDriver.Expect<Form>(delegate(Form dialog) { chooseFile(dialog, notes); });
+			myDriver.ExpectMessage(DialogResult.OK, messages);
+			Press("menuItem11");
+			Press("menuItem7");
+			string kept = File.ReadAllText(notes);
+			File.Delete(notes);
+			File.Delete(saved);
+
+			Assert.StartsWith("File cannot be saved!", messages[0]);
+			Assert.StartsWith("File cannot be saved!", messages[2]);
+			Assert.StartsWith("File cannot be opened!", messages[3]);
+			Assert.Equal("MAP01", Project.at(0).Name);
+			Assert.Equal("Map ideas", kept);
 		}
 
 		private static void chooseFile(Form dialog, string file)
@@ -297,6 +372,23 @@ namespace DEPOT.Tests
 			LaunchPreferences loaded = DialogDriver.Field<LaunchPreferences>(myMain, "launchPrefs");
 			Assert.Equal("/usr/games/doom", loaded.LevelApp);
 			Assert.Equal("-file \"%f\"", loaded.LevelCommand);
+		}
+
+		[Fact]
+		public void UnreadablePreferencesAreReportedAndWrittenAfresh()
+		{
+			myMain.Close();
+			File.WriteAllText(Path.Combine(Application.StartupPath, "depot.rc"), "not preferences");
+			List<string> messages = new List<string>();
+			myDriver.ExpectMessage(DialogResult.OK, messages);
+			myMain = new frmMain();
+			myMain.Show();
+			Assert.Equal("New Project", Tree.Nodes[0].Text);
+			myMain.Close();
+
+			myMain = new frmMain();
+			myMain.Show();
+			Assert.StartsWith("Cannot open the user preferences!", Assert.Single(messages));
 		}
 
 		[Fact]
