@@ -250,7 +250,7 @@ namespace DEPOT.Forms
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "Edit A Resource";
-			this.Load += new System.EventHandler(this.frmAddResource_Load);
+			this.Load += new System.EventHandler(this.frmEditResource_Load);
 			this.fraFileInfo.ResumeLayout(false);
 			this.fraPk3.ResumeLayout(false);
 			this.fraDescription.ResumeLayout(false);
@@ -426,7 +426,7 @@ namespace DEPOT.Forms
 			}
 		}
 
-		private void frmAddResource_Load(object sender, System.EventArgs e)
+		private void frmEditResource_Load(object sender, System.EventArgs e)
 		{
 			// The order added here fixes the indexes used below. For example, Models is index 4 in
 			// cmbDefs and index 6 in cmbData, so reordering these lines breaks the reload
