@@ -12,7 +12,7 @@ namespace DEPOT.Forms
 	/// </summary>
 	public class frmLaunchPreferences : System.Windows.Forms.Form
 	{
-		private System.Windows.Forms.Label lvlScriptArgs;
+		private System.Windows.Forms.Label lblScriptArgs;
 		private System.Windows.Forms.Label lblGraphicsArgs;
 		private System.Windows.Forms.Label lblSoundArgs;
 		private System.Windows.Forms.Label lblMusicArgs;
@@ -98,7 +98,7 @@ namespace DEPOT.Forms
 		private void InitializeComponent()
 		{
 			this.fraTextBoxes = new System.Windows.Forms.GroupBox();
-			this.lvlScriptArgs = new System.Windows.Forms.Label();
+			this.lblScriptArgs = new System.Windows.Forms.Label();
 			this.lblGraphicsArgs = new System.Windows.Forms.Label();
 			this.lblSoundArgs = new System.Windows.Forms.Label();
 			this.lblMusicArgs = new System.Windows.Forms.Label();
@@ -139,7 +139,7 @@ namespace DEPOT.Forms
 			this.fraTextBoxes.Controls.Add(this.cmdSoundBrowse);
 			this.fraTextBoxes.Controls.Add(this.cmdMusicBrowse);
 			this.fraTextBoxes.Controls.Add(this.cmdLevelBrowse);
-			this.fraTextBoxes.Controls.Add(this.lvlScriptArgs);
+			this.fraTextBoxes.Controls.Add(this.lblScriptArgs);
 			this.fraTextBoxes.Controls.Add(this.lblGraphicsArgs);
 			this.fraTextBoxes.Controls.Add(this.lblSoundArgs);
 			this.fraTextBoxes.Controls.Add(this.lblMusicArgs);
@@ -165,13 +165,13 @@ namespace DEPOT.Forms
 			this.fraTextBoxes.TabIndex = 23;
 			this.fraTextBoxes.TabStop = false;
 			// 
-			// lvlScriptArgs
+			// lblScriptArgs
 			// 
-			this.lvlScriptArgs.Location = new System.Drawing.Point(16, 376);
-			this.lvlScriptArgs.Name = "lvlScriptArgs";
-			this.lvlScriptArgs.Size = new System.Drawing.Size(176, 16);
-			this.lvlScriptArgs.TabIndex = 42;
-			this.lvlScriptArgs.Text = "Script Application Command Line:";
+			this.lblScriptArgs.Location = new System.Drawing.Point(16, 376);
+			this.lblScriptArgs.Name = "lblScriptArgs";
+			this.lblScriptArgs.Size = new System.Drawing.Size(176, 16);
+			this.lblScriptArgs.TabIndex = 42;
+			this.lblScriptArgs.Text = "Script Application Command Line:";
 			// 
 			// lblGraphicsArgs
 			// 
